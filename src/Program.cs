@@ -1,0 +1,20 @@
+using System;
+using System.Windows.Forms;
+
+namespace PrerequisiteCheck
+{
+    /// <summary>
+    /// Starts the Prerequisite form.
+    /// </summary>
+    internal static class Program
+    {
+        /// <summary>
+        /// The main entry point for the application.
+        /// </summary>
+        [STAThread]
+        private static void Main()
+        {
+            Application.Run(new Main());
+        }
+    }
+}
