@@ -176,6 +176,9 @@ namespace PrerequisiteCheck
                         codecLabel.Visible = false;
                         codecLink.Visible = false;
                         codecPicture.Visible = false;
+                        kliteLabel.Visible = false;
+                        kliteLink.Visible = false;
+                        klitePicture.Visible = false;
                         // The warning is cleared before FitHeight, which picks its margin from
                         // whether warningLabel is empty.
                         warningLabel.Text = "";
