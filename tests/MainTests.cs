@@ -1,0 +1,92 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using AlnoZa.Utils;
+using Microsoft.Win32;
+using PrerequisiteCheck;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace PrerequisiteCheck.Tests
+{
+    /// <summary>
+    /// Drives the dialog as Program starts it, with the GPU stand-in reading a temporary state file.
+    /// </summary>
+    public class MainTests
+    {
+        private static readonly string StateFile = Path.GetTempFileName();
+
+        static MainTests()
+        {
+            Environment.SetEnvironmentVariable("GPU_STATE", StateFile);
+        }
+
+        [Theory]
+        [InlineData("", "gpuLabel")]
+        [InlineData("kGpu_CUDA=kNoDriverFound", "gpuLabel driverLabel driverLink")]
+        [InlineData("kGpu_ATI=kNoAmdCodecs", "gpuLabel driverLabel codecLabel codecLink")]
+        [InlineData("kGpu_ATI=kNoKLite", "gpuLabel driverLabel codecLabel kliteLabel kliteLink")]
+        [InlineData("kGpu_CUDA=kReady\nkGpu_ATI=kNoKLite", "gpuLabel driverLabel")]
+        [InlineData("kGpu_CUDA=kUnsupported\nkGpu_ATI=kReady", "gpuLabel driverLabel codecLabel kliteLabel")]
+        public void FirstTickShowsTheRowsOfTheState(string state, string rows)
+        {
+            using (Main form = Start(state))
+            {
+                string[] names = { "gpuLabel", "driverLabel", "driverLink", "codecLabel", "codecLink", "kliteLabel", "kliteLink" };
+                Assert.Equal(rows, string.Join(" ", names.Where(name => Get<Control>(form, name).Visible)));
+            }
+        }
+
+        [Fact]
+        public void ShowFormCheckBoxIsStoredAndReadBack()
+        {
+            string key = Programs.GetRegKey(Programs.ID.Manager);
+            Registry.CurrentUser.DeleteSubKeyTree(key, false);
+            using (Main form = new Main())
+            {
+                Assert.True(Get<CheckBox>(form, "chkShowForm").Checked);
+                Get<CheckBox>(form, "chkShowForm").Checked = false;
+            }
+
+            Assert.Equal(0, Regedit.ReadInt(false, key, "ShowPrerequisiteForm", 1));
+            using (Main form = new Main())
+            {
+                Assert.False(Get<CheckBox>(form, "chkShowForm").Checked);
+                Get<CheckBox>(form, "chkShowForm").Checked = true;
+            }
+
+            Assert.Equal(1, Regedit.ReadInt(false, key, "ShowPrerequisiteForm", 0));
+        }
+
+        [Fact]
+        public void OkEndsTheProgram()
+        {
+            Main form = new Main();
+            form.Shown += (sender, e) => Get<Button>(form, "btnOK").PerformClick();
+            Application.Run(form);
+            Assert.True(form.IsDisposed);
+        }
+
+        private static Main Start(string state)
+        {
+            File.WriteAllText(StateFile, state);
+            Main form = new Main();
+            form.Show();
+            DateTime end = DateTime.Now.AddSeconds(5);
+            while (Get<Timer>(form, "startTimer").Enabled && DateTime.Now < end)
+            {
+                Application.DoEvents();
+            }
+
+            return form;
+        }
+
+        private static T Get<T>(Main form, string name)
+        {
+            return (T)typeof(Main).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+        }
+    }
+}
