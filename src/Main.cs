@@ -24,6 +24,8 @@ namespace PrerequisiteCheck
 
         private const string KLiteCodecPackUrl = "http://www.codecguide.com/download_kl.htm";
 
+        private const string HelpUrl = "https://en.wikipedia.org/wiki/Hardware_acceleration";
+
         #endregion
 
         /// <summary>
@@ -41,6 +43,9 @@ namespace PrerequisiteCheck
         public Main()
         {
             InitializeComponent();
+            codecLink.Links.Add(0, AtiDriverOnlyUrl.Length, AtiDriverOnlyUrl);
+            kliteLink.Links.Add(0, KLiteCodecPackUrl.Length, KLiteCodecPackUrl);
+            helpLink.Links.Add(0, HelpUrl.Length, HelpUrl);
 
             LoadRegistryData();
         }
@@ -401,8 +406,16 @@ namespace PrerequisiteCheck
         private void OpenUrl(string url)
         {
             // Process.Start hands the URL to the shell, which opens it with the default handler
-            // for that link.
-            Process.Start(url);
+            // for that link. Mono's shell does not reach that handler on Unix, so xdg-open is
+            // started there instead.
+            if (Environment.OSVersion.Platform == PlatformID.Unix)
+            {
+                Process.Start("xdg-open", url);
+            }
+            else
+            {
+                Process.Start(url);
+            }
         }
 
         #region Windows Form Designer generated code
