@@ -19,9 +19,12 @@ namespace PrerequisiteCheck.Tests
     {
         private static readonly string StateFile = Path.GetTempFileName();
 
+        private static readonly string OpenLog = Path.GetTempFileName();
+
         static MainTests()
         {
             Environment.SetEnvironmentVariable("GPU_STATE", StateFile);
+            Environment.SetEnvironmentVariable("XDG_OPEN_LOG", OpenLog);
         }
 
         [Theory]
@@ -37,6 +40,48 @@ namespace PrerequisiteCheck.Tests
             {
                 string[] names = { "gpuLabel", "driverLabel", "driverLink", "codecLabel", "codecLink", "kliteLabel", "kliteLink" };
                 Assert.Equal(rows, string.Join(" ", names.Where(name => Get<Control>(form, name).Visible)));
+            }
+        }
+
+        [Theory]
+        [InlineData("kGpu_CUDA=kNoDriverFound", "driverLink", "http://www.nvidia.com/Download/Scan.aspx?lang=en-us")]
+        [InlineData("kGpu_ATI=kNoDriverFound", "driverLink", "http://www2.ati.com/drivers/auto/amddriverdownloader.exe")]
+        [InlineData("kGpu_ATI=kNoAmdCodecs", "codecLink", "http://www2.ati.com/drivers/12-6_vista_win7_32-64_xcode.exe")]
+        [InlineData("kGpu_ATI=kNoKLite", "kliteLink", "http://www.codecguide.com/download_kl.htm")]
+        public void DownloadLinkOpensItsPageAndStartsTheRecheck(string state, string link, string url)
+        {
+            using (Main form = Start(state))
+            {
+                Assert.Equal(url, Click(form, link));
+                Assert.True(Get<Timer>(form, "updateTimer").Enabled);
+            }
+        }
+
+        [Fact]
+        public void RecheckRedrawsOnTheFirstChangeAndStops()
+        {
+            using (Main form = Start("kGpu_CUDA=kNoDriverFound"))
+            {
+                Click(form, "driverLink");
+                File.WriteAllText(StateFile, "kGpu_CUDA=kReady");
+                DateTime end = DateTime.Now.AddSeconds(5);
+                while (Get<Timer>(form, "updateTimer").Enabled && DateTime.Now < end)
+                {
+                    Application.DoEvents();
+                }
+
+                Assert.False(Get<Timer>(form, "updateTimer").Enabled);
+                Assert.False(Get<Control>(form, "driverLink").Visible);
+            }
+        }
+
+        [Fact]
+        public void HelpLinkOpensItsPageWithoutPolling()
+        {
+            using (Main form = Start("kGpu_CUDA=kNoDriverFound"))
+            {
+                Assert.Equal("https://en.wikipedia.org/wiki/Hardware_acceleration", Click(form, "helpLink"));
+                Assert.False(Get<Timer>(form, "updateTimer").Enabled);
             }
         }
 
@@ -82,6 +127,23 @@ namespace PrerequisiteCheck.Tests
             }
 
             return form;
+        }
+
+        /// <summary>
+        /// Clicks a link and returns the URL that the xdg-open stand-in was given.
+        /// </summary>
+        private static string Click(Main form, string name)
+        {
+            File.WriteAllText(OpenLog, "");
+            LinkLabel link = Get<LinkLabel>(form, name);
+            typeof(LinkLabel).GetMethod("OnLinkClicked", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(link, new object[] { new LinkLabelLinkClickedEventArgs(link.Links[0]) });
+            DateTime end = DateTime.Now.AddSeconds(5);
+            while (!File.ReadAllText(OpenLog).EndsWith("\n") && DateTime.Now < end)
+            {
+                Application.DoEvents();
+            }
+
+            return File.ReadAllText(OpenLog).Trim();
         }
 
         private static T Get<T>(Main form, string name)
