@@ -5,7 +5,6 @@ using System.Reflection;
 using System.Windows.Forms;
 using AlnoZa.Utils;
 using Microsoft.Win32;
-using PrerequisiteCheck;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -64,11 +63,7 @@ namespace PrerequisiteCheck.Tests
             {
                 Click(form, "driverLink");
                 File.WriteAllText(StateFile, "kGpu_CUDA=kReady");
-                DateTime end = DateTime.Now.AddSeconds(5);
-                while (Get<Timer>(form, "updateTimer").Enabled && DateTime.Now < end)
-                {
-                    Application.DoEvents();
-                }
+                PumpWhile(() => Get<Timer>(form, "updateTimer").Enabled);
 
                 Assert.False(Get<Timer>(form, "updateTimer").Enabled);
                 Assert.False(Get<Control>(form, "driverLink").Visible);
@@ -120,11 +115,7 @@ namespace PrerequisiteCheck.Tests
             File.WriteAllText(StateFile, state);
             Main form = new Main();
             form.Show();
-            DateTime end = DateTime.Now.AddSeconds(5);
-            while (Get<Timer>(form, "startTimer").Enabled && DateTime.Now < end)
-            {
-                Application.DoEvents();
-            }
+            PumpWhile(() => Get<Timer>(form, "startTimer").Enabled);
 
             return form;
         }
@@ -137,13 +128,20 @@ namespace PrerequisiteCheck.Tests
             File.WriteAllText(OpenLog, "");
             LinkLabel link = Get<LinkLabel>(form, name);
             typeof(LinkLabel).GetMethod("OnLinkClicked", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(link, new object[] { new LinkLabelLinkClickedEventArgs(link.Links[0]) });
+            PumpWhile(() => !File.ReadAllText(OpenLog).EndsWith("\n"));
+            return File.ReadAllText(OpenLog).Trim();
+        }
+
+        /// <summary>
+        /// Runs the message loop while the condition holds, for five seconds at most.
+        /// </summary>
+        private static void PumpWhile(Func<bool> condition)
+        {
             DateTime end = DateTime.Now.AddSeconds(5);
-            while (!File.ReadAllText(OpenLog).EndsWith("\n") && DateTime.Now < end)
+            while (condition() && DateTime.Now < end)
             {
                 Application.DoEvents();
             }
-
-            return File.ReadAllText(OpenLog).Trim();
         }
 
         private static T Get<T>(Main form, string name)
