@@ -393,10 +393,10 @@ namespace PrerequisiteCheck
         {
             // A missing value defaults to 1, so the form shows by default. Any stored value other
             // than 1 leaves the box unchecked.
-            int num = Regedit.ReadInt(false, Programs.GetRegKey(Programs.ID.Manager), AlnoZa.AppFxApi.Defs.PN.ShowPrerequisiteForm.ToString(), 1);
+            int showForm = Regedit.ReadInt(false, Programs.GetRegKey(Programs.ID.Manager), AlnoZa.AppFxApi.Defs.PN.ShowPrerequisiteForm.ToString(), 1);
             // This runs in the constructor, so a change here raises ChkShowForm_CheckedChanged and
             // writes the value straight back.
-            chkShowForm.Checked = (num == 1);
+            chkShowForm.Checked = (showForm == 1);
         }
 
         /// <summary>
